@@ -195,6 +195,7 @@ public static class Engine
         objects.Remove(g);
         g.gone = true;
         g.components.ForEach(c => c.gone = true);
+        started.ExceptWith(g.components.OfType<MonoBehaviour>());
     }
 
     static void Triggers()
