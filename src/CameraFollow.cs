@@ -27,7 +27,7 @@ public class CameraFollow : MonoBehaviour
             float newY = Mathf.Clamp(player.position.y, minY, maxY);
             // Lerp takes speed as a fraction per frame, not per second: 0 freezes the camera, 1
             // snaps it to the clamped player position.
-            transform.position = Vector2.Lerp(transform.position, 
+            transform.position = Vector3.Lerp(transform.position, 
                 new Vector3(newX, newY, offset), speed);
         }
     }

@@ -37,6 +37,7 @@ public class GameTests
     public void CameraFollowsWithinItsBounds()
     {
         Assert.Contains("Main Camera (3.40, 0.00)", Play("press Play", "60 d"));
+        Assert.Equal(-10, GameObject.Find("Main Camera").transform.position.z, 0.1f);
         Assert.Contains("Main Camera (0.00, 3.00)", Play("press Play", "60 a", "240 w"));
     }
 

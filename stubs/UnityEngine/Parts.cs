@@ -30,16 +30,10 @@ public struct Vector2
         return Vector3.Distance(a, b);
     }
 
-    public static Vector2 Lerp(Vector2 a, Vector2 b, float t)
-    {
-        t = Mathf.Clamp(t, 0, 1);
-        return new Vector2(a.x + (b.x - a.x) * t, a.y + (b.y - a.y) * t);
-    }
-
     public static Vector2 MoveTowards(Vector2 current, Vector2 target, float step)
     {
         float distance = Distance(current, target);
-        return distance <= step ? target : Lerp(current, target, step / distance);
+        return distance <= step ? target : Vector3.Lerp(current, target, step / distance);
     }
 }
 
@@ -71,6 +65,12 @@ public struct Vector3
     {
         Vector3 d = a - b;
         return (float)Math.Sqrt(d.x * d.x + d.y * d.y + d.z * d.z);
+    }
+
+    public static Vector3 Lerp(Vector3 a, Vector3 b, float t)
+    {
+        t = Mathf.Clamp(t, 0, 1);
+        return a + new Vector3((b.x - a.x) * t, (b.y - a.y) * t, (b.z - a.z) * t);
     }
 }
 
