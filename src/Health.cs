@@ -8,9 +8,8 @@ public class Health : MonoBehaviour
     void Start()
     {
         // Each axis is rolled separately, so the item may be stretched unevenly.
-        Vector3 temp = new Vector3(Random.Range(size1, size2), 
+        transform.localScale = new Vector3(Random.Range(size1, size2), 
             Random.Range(size1, size2), 0);
-        transform.localScale = temp;
     }
 
     // Update is called once per frame
