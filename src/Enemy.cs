@@ -25,16 +25,16 @@ public class Enemy : MonoBehaviour
     {
         if (health <= 0)
         {
-            // Range(0, 101) on ints returns 0 to 100, so a chance of 30 spawns for raw 0 to 29,
+            // Range(0, 101) on ints returns 0 to 100, so a chance of 30 spawns for roll 0 to 29,
             // about 30%.
-            int raw = Random.Range(0, 101);
-            if (raw < pickupChance)
+            int roll = Random.Range(0, 101);
+            if (roll < pickupChance)
             {
                 Instantiate(pickups, transform.position, transform.rotation);
             }
             // Both drops test the same roll, so when both chances exceed it the enemy drops a
             // weapon and health together.
-            if(raw < healthChance)
+            if(roll < healthChance)
             {
                 Instantiate(healhItem, transform.position, transform.rotation);
             }
